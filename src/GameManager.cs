@@ -128,7 +128,7 @@ public class GameManager : MonoBehaviour
             objectHelper.gameTimer += Time.deltaTime;
             gameClock.text = ((int)objectHelper.gameTimer).ToString();
             // At most one event fires per frame.
-            if (objectHelper.eventN < eventTimes.Length && objectHelper.gameTimer >= eventTimes[objectHelper.eventN]) {
+            if (objectHelper.eventN < eventList.Length && objectHelper.gameTimer >= eventTimes[objectHelper.eventN]) {
                 objectHelper.guy.Cancel_Login();
                 if (eventList[objectHelper.eventN] == "light") {
                     lightbulb.Break_Bulb();

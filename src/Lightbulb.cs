@@ -32,6 +32,7 @@ public class Lightbulb : MonoBehaviour {
 	}
 
 	void Update() {
+		Glitch_Check();
 		// Clicks do nothing unless the bulb is broken.
 		if (mouseOver && broken && Input.GetMouseButtonDown(0)) {
 			objectHelper.guy.WalkToLight(this);
@@ -94,7 +95,13 @@ public class Lightbulb : MonoBehaviour {
 		else if (glitching && flicking) {
 			glitchTimer += Time.deltaTime;
 			if (glitchTimer >= flickTime) {
-				spriteRenderer.sprite = normal;
+				// End the flicker on the sprite that matches the bulb's broken state.
+				if (!broken) {
+					spriteRenderer.sprite = normal;
+				}
+				else {
+					spriteRenderer.sprite = offSprite;
+				}
 				glitchTimer = 0;
 				flicking = false;
 			}

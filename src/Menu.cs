@@ -33,6 +33,7 @@ public class Menu : MonoBehaviour {
 
             } else if (sureness != 2) {
                 if (checkRestart == true) {
+                    objectHelper.Reset_Game();
                     SceneManager.LoadScene(1);
                 } else if (checkQuit == true) {
                     SceneManager.LoadScene(0);

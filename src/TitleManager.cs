@@ -38,6 +38,7 @@ public class TitleManager : MonoBehaviour {
 					timeScreen.GetComponent<AudioSource>().Play ();
 					timeScreen.GetComponent<SpriteRenderer>().sprite = getSomeWorkDone;
 				}else{
+					objectHelper.Reset_Game();
 					SceneManager.LoadScene(1);
 				}
 			}

@@ -34,6 +34,7 @@ public class failMenu : MonoBehaviour
                     if (i == 0)
                     {
                         // Build index 1 restarts the level, index 0 is the title screen.
+                        objectHelper.Reset_Game();
                         SceneManager.LoadScene(1);
                     }
                     else if (i == 1)

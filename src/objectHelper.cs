@@ -42,6 +42,28 @@ public static class objectHelper
 	public static int conversationN;
 	public static bool extreme = false;
 	/// <summary>
+	/// Puts the game state back to the values it starts with, for a new game. soundHelper's flags
+	/// are settings and stay.
+	/// </summary>
+	public static void Reset_Game()
+	{
+		start = true;
+		busy = false;
+		eventWaiting = false;
+		afk = true;
+		mood = 1000;
+		warmth = 25;
+		cold = true;
+		going = false;
+		gameTimer = 0;
+		eventN = 0;
+		conversationN = 0;
+		extreme = false;
+		DialogueHelper.lightN = 0;
+		DialogueHelper.paintingN = 0;
+		DialogueHelper.socketN = 0;
+	}
+	/// <summary>
 	/// activeObjects must be set first. Only one collider per object is toggled, box before circle,
 	/// so an object with both keeps its circle collider.
 	/// </summary>
