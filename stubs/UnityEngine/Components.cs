@@ -39,6 +39,7 @@ namespace UnityEngine
             if (!mute) Engine.Out.WriteLine("sound " + (clip == null ? "" : clip.name));
         }
 
+        /// <summary>A sound is one line when it starts, so there is nothing to stop.</summary>
         public void Stop() { }
     }
 

@@ -71,7 +71,7 @@ namespace UnityEngine
             return prefab;
         }
 
-        public static IEnumerable<GameObject> Objects { get { return objects.Where(g => !g.destroyed); } }
+        internal static IEnumerable<GameObject> Objects { get { return objects.Where(g => !g.destroyed); } }
 
         /// <summary>The newest active object of that name, or null.</summary>
         public static GameObject Find(string name)
