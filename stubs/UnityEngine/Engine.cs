@@ -22,7 +22,6 @@ namespace UnityEngine
         private static List<Collider2D> hovered = new List<Collider2D>();
         internal static Scene activeScene;
         internal static int? pendingScene;
-        internal static bool building;
 
         /// <summary>Clears the scene, the input and the scene list, and seeds Random anew.</summary>
         public static void Reset()
@@ -52,12 +51,10 @@ namespace UnityEngine
             objects.Clear();
             hovered.Clear();
             var scene = scenes[buildIndex];
-            building = true;
-            try { scene.build(); }
-            finally { building = false; }
+            scene.build();
             activeScene = new Scene(scene.name, buildIndex);
             Out.WriteLine("scene " + scene.name);
-            foreach (GameObject g in objects.ToArray()) Awake(g, false);
+            Awake(objects.ToList());
         }
 
         /// <summary>Takes the object and its children out of the running scene, as a prefab.</summary>
@@ -102,16 +99,9 @@ namespace UnityEngine
                 foreach (Transform t in Tree(child)) yield return t;
         }
 
-        internal static void Awake(Component c)
+        /// <summary>Awake on each behaviour of the objects, then their play-on-awake sounds.</summary>
+        internal static void Awake(List<GameObject> tree)
         {
-            if (c is MonoBehaviour b) Send(b, "Awake");
-            if (c is AudioSource s && s.playOnAwake) s.Play();
-        }
-
-        /// <summary>Awake on each behaviour of the object (and its children), then its play-on-awake sounds.</summary>
-        internal static void Awake(GameObject root, bool withChildren = true)
-        {
-            var tree = withChildren ? Tree(root.transform).Select(t => t.gameObject).ToList() : new List<GameObject> { root };
             foreach (GameObject g in tree)
                 foreach (Component c in g.components.ToArray())
                     if (c is MonoBehaviour b) Send(b, "Awake");

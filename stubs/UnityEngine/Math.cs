@@ -112,8 +112,6 @@ namespace UnityEngine
 
         public static Quaternion operator *(Quaternion a, Quaternion b)
         {
-            a = a.Normal();
-            b = b.Normal();
             return new Quaternion(
                 a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
                 a.w * b.y - a.x * b.z + a.y * b.w + a.z * b.x,
@@ -123,7 +121,8 @@ namespace UnityEngine
 
         public static Vector3 operator *(Quaternion q, Vector3 v)
         {
-            Quaternion r = q * new Quaternion(v.x, v.y, v.z, 0f) * new Quaternion(-q.Normal().x, -q.Normal().y, -q.Normal().z, q.Normal().w);
+            Quaternion n = q.Normal();
+            Quaternion r = n * new Quaternion(v.x, v.y, v.z, 0f) * new Quaternion(-n.x, -n.y, -n.z, n.w);
             return new Vector3(r.x, r.y, r.z);
         }
     }

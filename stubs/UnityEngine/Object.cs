@@ -21,7 +21,7 @@ namespace UnityEngine
             GameObject copy = (GameObject)map[source];
             copy.transform.position = position;
             copy.transform.rotation = rotation;
-            Engine.Awake(copy);
+            Engine.Awake(Engine.Tree(copy.transform).Select(t => t.gameObject).ToList());
             return (T)map[original];
         }
 
@@ -71,12 +71,12 @@ namespace UnityEngine
             return components.OfType<T>().FirstOrDefault();
         }
 
+        /// <summary>For the host building a scene; Awake comes once the scene's builder has returned.</summary>
         public T AddComponent<T>() where T : Component, new()
         {
             T component = new T();
             component.gameObject = this;
             components.Add(component);
-            if (inScene && !Engine.building) Engine.Awake(component);
             return component;
         }
     }

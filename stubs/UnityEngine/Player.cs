@@ -46,8 +46,9 @@ namespace UnityEngine
                     return;
                 case "click":
                     if (words.Length != 2) { Unreadable(line); return; }
-                    if (Point(words) == null) return;
-                    Command("mouse " + words[1]);
+                    if (!(Point(words) is Vector3 target)) return;
+                    Input.mousePosition = target;
+                    Engine.Frame();
                     Command("down");
                     Command("up");
                     return;
