@@ -55,11 +55,11 @@ public static class DialogueHelper
         new int[][] { new int[]{-1}},
         new int[][] { new int[]{ 1, 2}, new int[]{ -1}, new int[]{ -1, -1} },
         new int[][] { new int[]{ 1, 1}, new int[]{ 2, 2}, new int[]{-1, -1} },
-        new int[][] { new int[]{ 1, 3, 7}, new int[]{2, -1}, new int[]{-1}, new int[]{-1}, new int[]{ 4, 5}, new int[]{-1}, new int[]{-1}, new int[]{ 8, 9}, new int[]{ -1 }, new int[]{ -1 } },
+        new int[][] { new int[]{ 1, 3, 7}, new int[]{2, -1}, new int[]{-1}, new int[]{ 4, 5}, new int[]{-1}, new int[]{-1}, new int[]{-1}, new int[]{ 8, 9}, new int[]{ -1 }, new int[]{ -1 } },
         new int[][] { new int[]{ 1, 4 }, new int[]{ 2, 3 }, new int[]{ -1 }, new int[]{ -1 }, new int[]{ 3, 2} },
         new int[][] { new int[]{ 1, 3 }, new int[]{ 2 }, new int[]{ -1 }, new int[]{ -1, 2} },
         new int[][] { new int[]{ 1, 1 }, new int[]{ 2, 3 }, new int[]{ -1 }, new int[]{ -1, -1 } },
-        new int[][] { new int[]{ 1, 6 }, new int[]{ 2, 5 }, new int[]{ 3, 4} , new int[]{ -1 }, new int[]{ -1 }, new int[]{ -1 }, new int[]{ 7, 8 }, new int[]{ 3, 4} , new int[]{ 9, 5}, new int[]{ -1 } }
+        new int[][] { new int[]{ 1, 6 }, new int[]{ 2, 5 }, new int[]{ 3, 4} , new int[]{ -1 }, new int[]{ -1 }, new int[]{ -1, 6 }, new int[]{ 7, 5 }, new int[]{ 3, 4} , new int[]{ 9, 5}, new int[]{ -1 } }
     };
     /// <summary>
     /// conversations[c][node] is a pair. [0] holds the visitor's single line and [1] holds the
