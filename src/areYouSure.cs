@@ -60,8 +60,6 @@ public class AreYouSure : MonoBehaviour
         for (int i = 0; i < transform.childCount; i++) {
             Object.Destroy(transform.GetChild(i).gameObject);
         }
-        objectHelper.gameManager.inMenu = false;
-        objectHelper.Enable_Scene();
         Object.Destroy(gameObject);
     }
 }

@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -8,7 +9,7 @@ public class MenuTests
     [Fact]
     public void Pause_menu_highlights_resumes_goes_back_and_switches_the_options()
     {
-        Game.At(1, 1f, 0, 0, "key Escape");
+        Game.Title("key Return\nwait 8.1\nkey Escape");
         Assert.Equal("spriteList0", Game.Sprite("menu"));
         Assert.False(Game.Get<BoxCollider2D>("computer").enabled);
         for (int i = 0; i < 4; i++) {
@@ -20,7 +21,9 @@ public class MenuTests
         Assert.NotNull(Game.Find("areYouSure"));
         Game.Play("click buttons1\nwait 0.1");
         Assert.Null(Game.Find("areYouSure"));
-        Assert.Contains("scene present", Game.Play("show"));
+        string screen = Game.Play("click computer\nwait 0.5\nkey Escape\nwait 0.1\nshow");
+        Assert.Contains("tooltip sprites0", screen);
+        Assert.Single(Regex.Matches(screen, "^menu ", RegexOptions.Multiline));
 
         Game.Play("click buttons2");
         Assert.Equal("optionsSpriteList0", Game.Sprite("menu"));
