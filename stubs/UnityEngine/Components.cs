@@ -164,11 +164,7 @@ namespace UnityEngine
             for (int i = 0; i < controllerValue.events.Count; i++)
             {
                 var e = controllerValue.events[i];
-                if (e.state == state && stateTime >= e.seconds && fired.Add(i))
-                {
-                    foreach (Component c in gameObject.components.ToArray())
-                        if (c is MonoBehaviour b) Engine.Send(b, e.method);
-                }
+                if (e.state == state && stateTime >= e.seconds && fired.Add(i)) Engine.Message(gameObject, e.method);
             }
             foreach (var t in controllerValue.transitions)
             {

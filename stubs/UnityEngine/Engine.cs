@@ -73,15 +73,15 @@ namespace UnityEngine
         /// <summary>The newest active object of that name, or null.</summary>
         public static GameObject Find(string name)
         {
-            return objects.LastOrDefault(g => !g.destroyed && g.name == name);
+            return Objects.LastOrDefault(g => g.name == name);
         }
 
         internal static T Find<T>() where T : Component
         {
-            foreach (GameObject g in objects)
+            foreach (GameObject g in Objects)
             {
                 T c = g.GetComponent<T>();
-                if (!g.destroyed && c != null) return c;
+                if (c != null) return c;
             }
             return null;
         }
@@ -102,9 +102,7 @@ namespace UnityEngine
         /// <summary>Awake on each behaviour of the objects, then their play-on-awake sounds.</summary>
         internal static void Awake(List<GameObject> tree)
         {
-            foreach (GameObject g in tree)
-                foreach (Component c in g.components.ToArray())
-                    if (c is MonoBehaviour b) Send(b, "Awake");
+            foreach (GameObject g in tree) Message(g, "Awake");
             foreach (GameObject g in tree)
                 foreach (AudioSource s in g.components.OfType<AudioSource>())
                     if (s.playOnAwake) s.Play();
@@ -143,7 +141,7 @@ namespace UnityEngine
         public static void Frame()
         {
             Pointer();
-            var behaviours = objects.Where(g => !g.destroyed).SelectMany(g => g.components).ToList();
+            var behaviours = Objects.SelectMany(g => g.components).ToList();
             foreach (MonoBehaviour b in behaviours.OfType<MonoBehaviour>())
             {
                 if (!b.started && b.enabled && Active(b)) { b.started = true; Send(b, "Start"); }
@@ -163,7 +161,7 @@ namespace UnityEngine
             Camera camera = Camera.main;
             if (camera == null) return;
             Vector2 point = camera.ScreenToWorldPoint(Input.mousePosition);
-            var under = objects.Where(g => !g.destroyed).SelectMany(g => g.components).OfType<Collider2D>()
+            var under = Objects.SelectMany(g => g.components).OfType<Collider2D>()
                 .Where(c => c.enabled && c.Contains(point)).ToList();
             foreach (Collider2D c in hovered.Except(under, ReferenceEqualityComparer.Instance).Cast<Collider2D>().ToList())
                 if (Active(c)) Message(c.gameObject, "OnMouseExit");
@@ -172,7 +170,7 @@ namespace UnityEngine
             hovered = under;
         }
 
-        private static void Message(GameObject g, string message)
+        internal static void Message(GameObject g, string message)
         {
             foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToList()) Send(b, message);
         }
