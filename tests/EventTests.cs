@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -43,15 +44,15 @@ public class EventTests
     [Fact]
     public void Every_reply_links_to_a_node_of_its_conversation_or_ends_it()
     {
-        var broken = new System.Collections.Generic.List<string>();
+        var broken = new List<string>();
         for (int c = 0; c < DialogueHelper.conversations.Length; c++)
             for (int node = 0; node < DialogueHelper.conversations[c].Length; node++)
+            {
+                int[] links = DialogueHelper.conversationOrders[c][node];
                 for (int reply = 0; reply < DialogueHelper.conversations[c][node][1].Length; reply++)
-                {
-                    int[] links = DialogueHelper.conversationOrders[c][node];
                     if (reply >= links.Length || links[reply] < -1 || links[reply] >= DialogueHelper.conversations[c].Length)
                         broken.Add($"conversation {c} node {node} reply {reply}");
-                }
+            }
         Assert.Empty(broken);
     }
 

@@ -50,6 +50,10 @@ public static class Game
         return Play(commands);
     }
 
+    /// <summary>At a ringing door: walks there, turns and pulls the knob open, and waits for the
+    /// visitor's first line.</summary>
+    public const string AnswerTheDoor = "click door\nwait 4.2\nmouse knob -0.5 0\ndown\nmouse 0 2\nmouse 2 0.3\nmouse 2 -2\nup\nwait 1.1";
+
     /// <summary>Plays each line as a command; returns what they printed.</summary>
     public static string Play(string commands)
     {

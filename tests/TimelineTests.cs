@@ -31,7 +31,7 @@ public class TimelineTests
         Assert.Contains("YES", ring);
         Assert.Contains("sound bellSound", ring);
         Assert.Equal("spriteSets11", Game.Find("character").transform.GetChild(1).GetComponent<SpriteRenderer>().sprite.name);
-        Game.Play("click door\nwait 4.2\nmouse knob -0.5 0\ndown\nmouse 0 2\nmouse 2 0.3\nmouse 2 -2\nup\nwait 1.1");
+        Game.Play(Game.AnswerTheDoor);
         Assert.Equal("Dung Salesman", Game.Text("speechText1"));
         Game.Play("wait 3.2\nclick choiceText1\nwait 5\nclick choiceText0");
         Assert.False(objectHelper.busy);
@@ -50,7 +50,7 @@ public class TimelineTests
         Assert.Contains("scene future", future);
         Assert.Equal("Where am I?!?", Game.Text("speechText0"));
 
-        Game.Play("wait 6.5\nclick door\nwait 4.2\nmouse knob -0.5 0\ndown\nmouse 0 2\nmouse 2 0.3\nmouse 2 -2\nup\nwait 1.1");
+        Game.Play("wait 6.5\n" + Game.AnswerTheDoor);
         Assert.Equal("Interdimentional Being", Game.Text("speechText1"));
         Game.Play("wait 3.5\nclick choiceText0\nwait 5.5\nclick choiceText0\nwait 5.5\nclick choiceText0\nwait 1.5\nclick choiceText0");
         Assert.False(objectHelper.busy);
