@@ -51,7 +51,7 @@ public static class DialogueHelper
     {
         new int[][] { new int[]{ 1, 2}, new int[] {-1}, new int[]{-1} },
         new int[][] { new int[]{ 1, 2}, new int[] {-1}, new int[]{3, 4}, new int[]{ -1, -1}, new int[]{ - 1, -1} },
-        new int[][] { new int[]{ 1, 2, 5}, new int[]{-1, -1, 5}, new int[]{3, -1, 4}, new int[]{-1, -1}, new int[]{-1, -1}, new int[]{-1, -1, 3} },
+        new int[][] { new int[]{ 1, 2, 5}, new int[]{-1, -1, 5}, new int[]{3, -1, 4}, new int[]{-1, -1}, new int[]{-1, -1}, new int[]{3, -1, 4} },
         new int[][] { new int[]{-1}},
         new int[][] { new int[]{ 1, 2}, new int[]{ -1}, new int[]{ -1, -1} },
         new int[][] { new int[]{ 1, 1}, new int[]{ 2, 2}, new int[]{-1, -1} },

@@ -133,6 +133,7 @@ public class Guy : MonoBehaviour {
                     }
                 }
                 else if (startWalk) {
+                    startWalk = false;
                     guyAnimation.Stand();
                     objectHelper.gameManager.Tooltip(0);
                 }

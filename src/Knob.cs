@@ -60,7 +60,7 @@ public class Knob : MonoBehaviour {
 
             // Rotation only updates with the pointer more than 1 unit from the knob, where the
             // angle is stable; dot > 0 keeps a single turning direction.
-            if (mainPos.magnitude > 1) {
+            if (currentVector.magnitude > 1) {
                 angle = Vector2.Angle(startVector, currentVector);
 
                 Quaternion rotation = Quaternion.Euler(0, 0, 90);

@@ -35,9 +35,9 @@ public class WritableText : MonoBehaviour {
 				}	
 			}
 			if (Input.GetKeyDown (KeyCode.Backspace)) {
-				// inputString also appends a backspace character, so two characters go: that one
-				// and the one before it. Mathf.Max keeps the index from going negative.
-				writeText.text = writeText.text.Remove(Mathf.Max(0, writeText.text.Length - 2));		
+				// inputString also appends a backspace character unless the field is full, so that
+				// one goes with the character before it. Mathf.Max keeps the index from going negative.
+				writeText.text = writeText.text.Remove(Mathf.Max(0, writeText.text.TrimEnd('\b').Length - 1));		
 			}
 		}
 	}
