@@ -28,7 +28,7 @@ public class DialogueSystem : MonoBehaviour {
 	
 	private bool selfTalking = false;
 	private string selfTalk;
-	private int selfTalkN;
+	private int conversationN;
 	
 	private string character;
 	
@@ -82,9 +82,8 @@ public class DialogueSystem : MonoBehaviour {
 					objectHelper.mood-=penalty;
 					speaking = false; objectHelper.busy = false; objectHelper.guy.Set_Forward_Sprites();
 					if(objectHelper.door.open){ objectHelper.door.Close(); objectHelper.character.active = false; }
-					// selfTalkN holds the conversation index here, so tooltip 3 follows only the
-					// end of conversation 0.
-					if(selfTalkN==0){
+					// Tooltip 3 follows only the end of conversation 0.
+					if(conversationN==0){
 						objectHelper.gameManager.Tooltip(3);
 					}
 				}
@@ -120,7 +119,7 @@ public class DialogueSystem : MonoBehaviour {
 		speaking = true;
 		phase = 1;
 		part = 0;
-		selfTalkN = c;
+		conversationN = c;
 		
 	}
 	

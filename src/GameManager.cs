@@ -66,7 +66,7 @@ public class GameManager : MonoBehaviour
         objectHelper.radiator = radiator;
 
         objectHelper.gameManager = this;
-        objectHelper.areYousure = areYouSure;
+        objectHelper.areYouSure = areYouSure;
 
         objectHelper.tooltip = tooltip;
 

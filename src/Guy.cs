@@ -322,13 +322,13 @@ public class Guy : MonoBehaviour {
         }
     }
 
-    public void WalkToPainting(Painting thiPainting) {
+    public void WalkToPainting(Painting thisPainting) {
         if (objectHelper.busy == false)
         {
             Reset_Sprites();
 
             pickingUpPainting = true;
-            painting = thiPainting;
+            painting = thisPainting;
 
             objectHelper.afk = true;
             objectHelper.eventWaiting = false;

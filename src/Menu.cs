@@ -149,7 +149,7 @@ public class Menu : MonoBehaviour {
         }
 
         checking = true;
-        areYouSure = Instantiate(objectHelper.areYousure, new Vector3(0, 0, 0), new Quaternion()) as AreYouSure;
+        areYouSure = Instantiate(objectHelper.areYouSure, new Vector3(0, 0, 0), new Quaternion()) as AreYouSure;
     }
 
     void Go_Back() {

@@ -60,25 +60,25 @@ public class RadiatorKnob : MonoBehaviour
                     }
                 }
             }
-            float _ScrewDist = screwedness + thisScrewedness;
-            if (_ScrewDist > 2.1f)
+            float totalScrewedness = screwedness + thisScrewedness;
+            if (totalScrewedness > 2.1f)
             {
-                _ScrewDist = 2.1f;
+                totalScrewedness = 2.1f;
             }
-            else if (_ScrewDist < 0)
+            else if (totalScrewedness < 0)
             {
-                _ScrewDist = 0;
+                totalScrewedness = 0;
             }
             int currentSprite;
             if (cold)
             {
                 // Cold maps 0 to 0, 0.3 to 1 and 0.6 to 2, so 0.6 ends the turn.
-                currentSprite = (int)(_ScrewDist / (0.3f)) % 3;
+                currentSprite = (int)(totalScrewedness / 0.3f) % 3;
             }
             else
             {
                 // Hot runs 3, 2, 1, so 0.3 to 0.6 ends the turn.
-                currentSprite = 3 - (int)(_ScrewDist / (0.3f)) % 3;
+                currentSprite = 3 - (int)(totalScrewedness / 0.3f) % 3;
             }
             spriteRenderer.sprite = sprites[currentSprite];
             if (currentSprite == 2)

@@ -18,7 +18,7 @@ public static class objectHelper
 	public static Monitor monitor;
 	public static Radiator radiator;
 	public static GameManager gameManager;
-	public static AreYouSure areYousure;
+	public static AreYouSure areYouSure;
 	public static FlickerManager flickerManager;
 	public static Tooltip tooltip;
 	public static bool start = true;
