@@ -129,8 +129,6 @@ public class DialogueSystem : MonoBehaviour {
 		speechText[0].GetComponent<GUIText>().enabled = true;
 		textTime = text.Length / textSpeed;
 	if(textTime<1.0f){ textTime = 1.0f;}
-		textTime = text.Length / textSpeed;
-	if(textTime<1.0f){ textTime = 1.0f;}
 		speaking = true;
 		
 	}

@@ -195,7 +195,7 @@ public class Guy : MonoBehaviour {
             if (loginTimer >= loginTime) {
                 loggingIn = false;
                 objectHelper.Disable_Scene();
-                activeMonitor = Instantiate(objectHelper.monitor, new Vector3(0, 0, 0), new Quaternion()) as Monitor;
+                activeMonitor = Instantiate(objectHelper.monitor, new Vector3(0, 0, 0), new Quaternion());
             }
         }
     }

@@ -51,7 +51,7 @@ public class Lightbulb : MonoBehaviour {
 		objectHelper.Disable_Scene();
 		// The replacement bulb always spawns at this fixed point, after the rest of the scene is
 		// disabled.
-		bulb = Instantiate(objectHelper.bulb, new Vector3(0f, 5.4f, 0f), new Quaternion()) as Bulb;
+		bulb = Instantiate(objectHelper.bulb, new Vector3(0f, 5.4f, 0f), new Quaternion());
 		objectHelper.mood -= 15;
 	}
 

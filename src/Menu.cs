@@ -149,7 +149,7 @@ public class Menu : MonoBehaviour {
         }
 
         checking = true;
-        areYouSure = Instantiate(objectHelper.areYouSure, new Vector3(0, 0, 0), new Quaternion()) as AreYouSure;
+        areYouSure = Instantiate(objectHelper.areYouSure, new Vector3(0, 0, 0), new Quaternion());
     }
 
     void Go_Back() {

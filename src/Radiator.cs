@@ -31,7 +31,7 @@ public class Radiator : MonoBehaviour {
 		objectHelper.extreme = false;
 		// Scene colliders go off so only the spawned knob takes clicks.
 		objectHelper.Disable_Scene ();
-		knob = Instantiate (objectHelper.radiatorKnob, new Vector3 (0, -4.5f, 0), new Quaternion ()) as RadiatorKnob;
+		knob = Instantiate (objectHelper.radiatorKnob, new Vector3 (0, -4.5f, 0), new Quaternion ());
 		if (cold) {
 			objectHelper.warmth = 1;
 			objectHelper.cold = false;
