@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 4 to 9: the interruptions of the present, each dealt with by the player.</summary>
+/// <summary>The interruptions of the present, each dealt with by the player.</summary>
 public class EventTests
 {
     [Fact]

@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 14: the props' glitches, the past's flicker and the ambient animations.</summary>
+/// <summary>The props' glitches, the past's flicker and the ambient animations.</summary>
 public class GlitchTests
 {
     [Fact]

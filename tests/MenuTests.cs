@@ -2,7 +2,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 12 and 13: the pause menu with its options, the fail menu, and the new games
+/// <summary>The pause menu with its options, the fail menu, and the new games
 /// that they start.</summary>
 public class MenuTests
 {

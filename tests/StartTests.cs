@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 3: the title, the intro with its tutorial, and the login.</summary>
+/// <summary>The title, the intro with its tutorial, and the login.</summary>
 public class StartTests
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 10 and 11: the clock, the timeline and the mood, and the trips through time.</summary>
+/// <summary>The clock, the timeline and the mood, and the trips through time.</summary>
 public class TimelineTests
 {
     [Fact]
